@@ -138,6 +138,7 @@ public class ExtendedButtonControls : MonoBehaviour  {
 		switch(ButtonsMode)
 		{
 			case ExtendedButtonsMode.OnlyVoteButton:
+				BtnVoteGame.SetActive(val);
 				break;
 			case ExtendedButtonsMode.OnlyMoreButton:
 				BtnMoreGames.SetActive(val);
@@ -155,6 +156,8 @@ public class ExtendedButtonControls : MonoBehaviour  {
 
 	public void btnMoreGames()
 	{
+		Application.OpenURL("https://play.google.com/store/apps/developer?id=" + PublisherName);
+		googleAnalytics.LogEvent ("ExtendedButton", "MoreGames", "Level:" + PlayerPrefs.GetInt ("ToLevel").ToString(), 0);
 	} 
 
 	string getGameURL()

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Camera view 2: follows as view 1 does, with the offset and damping set on it in the scene.
+/// </summary>
+public class CamSmoothFollow_2 : CamSmoothFollow
+{
+}

@@ -1,0 +1,44 @@
+// Stand-in for the Google Mobile Ads (AdMob) SDK: reports the banners and interstitials it is asked for; shows none.
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+	public class AdSize { public static readonly AdSize SmartBanner = new AdSize(); }
+
+	public enum AdPosition { Top }
+
+	public class AdRequest
+	{
+		public class Builder
+		{
+			public Builder AddTestDevice(string deviceId) => this;
+			public AdRequest Build() => new AdRequest();
+		}
+	}
+
+	public class BannerView
+	{
+		string adUnitId;
+		public BannerView(string adUnitId, AdSize size, AdPosition position) { this.adUnitId = adUnitId; }
+		public void LoadAd(AdRequest request) { Debug.Log("AdMob banner loading: " + adUnitId); }
+		public void Show() { Debug.Log("AdMob banner shown"); }
+		public void Hide() { Debug.Log("AdMob banner hidden"); }
+	}
+
+	public class InterstitialAd
+	{
+		string adUnitId;
+		bool loaded;
+		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+
+		public void LoadAd(AdRequest request)
+		{
+			loaded = true;
+			Debug.Log("AdMob interstitial loading: " + adUnitId);
+		}
+
+		public bool IsLoaded() => loaded;
+		public void Show() { Debug.Log("AdMob interstitial shown"); }
+		public void Destroy() { loaded = false; }
+	}
+}
