@@ -1,4 +1,5 @@
 // Stand-in for the Google Mobile Ads (AdMob) SDK: reports the banners and interstitials it is asked for; shows none.
+using System;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -29,7 +30,17 @@ namespace GoogleMobileAds.Api
 	{
 		string adUnitId;
 		bool loaded;
+		static InterstitialAd shown;
+		public event EventHandler<EventArgs> OnAdClosed;
 		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+
+		/// <summary>For the host: the user closes the interstitial on screen, if one is.</summary>
+		public static void CloseShown()
+		{
+			var ad = shown;
+			shown = null;
+			ad?.OnAdClosed?.Invoke(ad, EventArgs.Empty);
+		}
 
 		public void LoadAd(AdRequest request)
 		{
@@ -38,7 +49,11 @@ namespace GoogleMobileAds.Api
 		}
 
 		public bool IsLoaded() => loaded;
-		public void Show() { Debug.Log("AdMob interstitial shown"); }
+		public void Show()
+		{
+			shown = this;
+			Debug.Log("AdMob interstitial shown");
+		}
 		public void Destroy() { loaded = false; }
 	}
 }

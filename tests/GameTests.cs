@@ -162,7 +162,11 @@ public class GameTests
 		ClearLog();
 		AdmobControl.ShowInsterstitial();
 		Engine.Frame(Program.Step);
-		Assert.True(Logged("AdMob interstitial shown\nSocial Load Admobs"));
+		Assert.True(Logged("AdMob interstitial shown"));
+		// The ad on screen stays until the user closes it; only then is the next one loaded.
+		Assert.False(Logged("Social Load Admobs"));
+		GoogleMobileAds.Api.InterstitialAd.CloseShown();
+		Assert.True(Logged("Social Load Admobs"));
 		AdmobControl.HideBanner();
 		Assert.True(Logged("AdMob banner hidden"));
 	}
@@ -207,6 +211,16 @@ public class GameTests
 		Assert.Equal(level.skyboxColor, Get<Skybox>("Main Camera").material.GetColor("_Tint"));
 		Assert.False(Get<Light>("Directional Light").enabled);
 		Assert.Equal("3,", PlayerPrefs.GetString("PlayedLevel"));
+	}
+
+	[Fact]
+	public void LevelSetup_FirstLaunchStartsLevelOneWhateverTheScenesValue()
+	{
+		Program.Start();
+		Get<CarToPoint>("Game").ToLevel = 0;
+		Engine.Frame(Program.Step);
+		Assert.Equal(Get<LevelRenderSetting>("LevelPoints/Level_1").ambientLight, RenderSettings.ambientLight);
+		Assert.Equal(3, Get<CarToPoint>("Game").TempCrash);
 	}
 
 	[Fact]

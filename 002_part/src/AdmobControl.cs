@@ -85,6 +85,7 @@ public class AdmobControl : MonoBehaviour  {
 			interstitialAd.Destroy();
 		}
 		interstitialAd = new GoogleMobileAds.Api.InterstitialAd(interstitialID);
+		interstitialAd.OnAdClosed += InterstitialDelegate;
 		GoogleMobileAds.Api.AdRequest request;
 		if(testMode)
 			request = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice("SIMULATOR").AddTestDevice(testDeviceID).Build();
@@ -94,8 +95,7 @@ public class AdmobControl : MonoBehaviour  {
 	}
  	
 	/// <summary>
-	/// Has the EventHandler signature so it can be attached to an ad event. It requests a fresh
-	/// interstitial.
+	/// Attached to each interstitial's close event. It requests a fresh interstitial.
 	/// </summary>
 	public void InterstitialDelegate(object sender, System.EventArgs args)
 	{
@@ -137,10 +137,14 @@ public class AdmobControl : MonoBehaviour  {
 		if(instance.interstitialAd == null)
 			instance.GetInterstitialAd();
 		
-		instance.StopCoroutine(instance.InsterstitialCoroutine());
-		instance.StartCoroutine(instance.InsterstitialCoroutine());
+		if(instance.insterstitialRoutine != null)
+			instance.StopCoroutine(instance.insterstitialRoutine);
+		instance.insterstitialRoutine = instance.InsterstitialCoroutine();
+		instance.StartCoroutine(instance.insterstitialRoutine);
 	}
 	
+	IEnumerator insterstitialRoutine; //The running InsterstitialCoroutine, stopped by the next call.
+
 	IEnumerator InsterstitialCoroutine ()
 	{
 		// Polls once per frame until the ad has loaded. If loading never succeeds, it keeps
@@ -148,9 +152,7 @@ public class AdmobControl : MonoBehaviour  {
 		while (!interstitialAd.IsLoaded())  {
 			yield return null;
 		}
+		// The next interstitial is requested when this one is closed (InterstitialDelegate).
 		interstitialAd.Show();
-		// Request the next interstitial right after showing, so a later call finds one already
-		// loading.
-		GetInterstitialAd();
 	}
 }

@@ -44,6 +44,7 @@ public class CarToPoint : MonoBehaviour
 		if (!PlayerPrefs.HasKey ("ToLevel")) 
 		{
 			PlayerPrefs.SetInt ("ToLevel", 1);			
+			ToLevel = 1;
 		} 
 		else 
 		{
@@ -161,7 +162,7 @@ public class CarToPoint : MonoBehaviour
 		
 		string minutes = Mathf.Floor(t / 60).ToString("00");
 		// For example, t = 75.4 gives minutes 1 and seconds 15.4, shown as "01:15".
-		string seconds = (t % 60).ToString("00");
+		string seconds = Mathf.Floor(t % 60).ToString("00");
 		
 		// Slowed rather than stopped, so the scaled 0.09 s wait in _Wait still elapses, after
 		// about 1.8 s real time.
