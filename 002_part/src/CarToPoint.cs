@@ -40,7 +40,8 @@ public class CarToPoint : MonoBehaviour
 		// GameWin and GameOver leave timeScale at 0.05, and it carries over into the next loaded
 		// scene.
 		Time.timeScale = 1;
-		// On first run only the key is created; the car and finish keep their scene positions.
+		// On first run the key and ToLevel are set to level 1; the car and finish keep their scene
+		// positions.
 		if (!PlayerPrefs.HasKey ("ToLevel")) 
 		{
 			PlayerPrefs.SetInt ("ToLevel", 1);			
