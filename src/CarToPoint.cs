@@ -61,8 +61,7 @@ public class CarToPoint : MonoBehaviour
 				// entries only, not the "2," inside "12,".
 				if (("," + PlayerPrefs.GetString ("PlayedLevel")).IndexOf ("," + ToLevel.ToString () + ",") < 0) {
 					Debug.Log ("Ustune eklendi: " + PlayerPrefs.GetString ("PlayedLevel"));
-					var Before = PlayerPrefs.GetString ("PlayedLevel");
-					PlayerPrefs.SetString ("PlayedLevel", Before + String.Empty + ToLevel.ToString () + ",");
+					PlayerPrefs.SetString ("PlayedLevel", PlayerPrefs.GetString ("PlayedLevel") + ToLevel.ToString () + ",");
 				}
 			}
 			

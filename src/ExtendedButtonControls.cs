@@ -163,9 +163,7 @@ public class ExtendedButtonControls : MonoBehaviour  {
 	string getGameURL()
 	{
 		//Return the game link in the store.
-		string GameURL = "https://play.google.com/store/apps/details?id=com.bradavik.hillcar";
-		
-		return GameURL;
+		return "https://play.google.com/store/apps/details?id=com.bradavik.hillcar";
 	}
  
 	public void btnVoteGame()

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class RestartButton : MonoBehaviour {
@@ -8,13 +7,12 @@ public class RestartButton : MonoBehaviour {
     public GoogleAnalyticsV4 googleAnalytics;
     public virtual void OnGUI() {
         GUI.backgroundColor = Color.clear;
-        int alpha = 125;
         // Alpha 125 of 255 draws the button about half transparent.
-        GUI.color = (Color)(new Color32((byte)255, (byte)255, (byte)255, (byte)alpha));
+        GUI.color = new Color32(255, 255, 255, 125);
         // Both sides use height/5.5 so the button stays square; a 1080-pixel-high screen gives
         // about 196 pixels.
-        if (GUI.Button(new Rect((float)(Screen.width * 1 / 26), ((float)Screen.height) * 0.5f / 14, ((float)Screen.height) / 5.5f, ((float)Screen.height) / 5.5f), bg_texture)) {
-            googleAnalytics.LogEvent("ControlButton", "Restart", Boo.Lang.Runtime.RuntimeServices.op_Addition("Level:", PlayerPrefs.GetInt("ToLevel")), (long)0);
+        if (GUI.Button(new Rect(Screen.width * 1 / 26, Screen.height * 0.5f / 14, Screen.height / 5.5f, Screen.height / 5.5f), bg_texture)) {
+            googleAnalytics.LogEvent("ControlButton", "Restart", "Level:" + PlayerPrefs.GetInt("ToLevel"), 0);
             Application.LoadLevel(2);
         }
     }

@@ -34,16 +34,14 @@ public class Ses : MonoBehaviour
     public virtual void OnGUI()
     {
 
-        var bol = true;
         GUI.backgroundColor = Color.clear;
-        int sbastr = 125;
-        GUI.color = new Color32(255, 255, 255, System.Convert.ToByte(sbastr));
+        GUI.color = new Color32(255, 255, 255, 125);
         if (GUI.Button(new Rect(Screen.width * 1 / 26, Screen.height * 3 / 14, Screen.height / 5.5f, Screen.height / 5.5f), textureOpen))
         {
 
             // The toggle follows AudioListener.pause, not isSound; isSound only flips alongside
             // it.
-            if (AudioListener.pause == bol)
+            if (AudioListener.pause)
             {
                 startSound();
                 // Event value 1 marks sound turned on; 0 below marks it turned off.
