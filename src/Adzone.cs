@@ -4,11 +4,11 @@ public class Adzone : MonoBehaviour
 {
 	public bool StartPoint;
 	/// <summary>
-	/// Both flags clear on the first trigger entry, so each zone counts at most once per scene
+	/// Both clear on the first trigger entry, so each zone counts at most once per scene
 	/// load.
 	/// </summary>
-	bool flag = true;
-	bool flag_2 = true;
+	bool firstStartEntry = true;
+	bool firstFinishEntry = true;
 	
 	void Start() {
 	
@@ -36,7 +36,7 @@ public class Adzone : MonoBehaviour
 	// if player touch adzone, they adzone set false
 	void OnTriggerEnter(Collider other)
 	{
-		if(flag)
+		if(firstStartEntry)
 		{
 			if(StartPoint == true)
 			{
@@ -52,10 +52,10 @@ public class Adzone : MonoBehaviour
 				}
 				PlayerPrefs.SetInt("StartAdCount", PlayerPrefs.GetInt("StartAdCount") + 1);
 			}
-			flag = false;
+			firstStartEntry = false;
 		}
 		
-		if(flag_2)
+		if(firstFinishEntry)
 		{
 			if(StartPoint == false) 
 			{
@@ -71,7 +71,7 @@ public class Adzone : MonoBehaviour
 				}
 				PlayerPrefs.SetInt("StartAdCount_2", PlayerPrefs.GetInt("StartAdCount_2") + 1);
 			}
-			flag_2 = false;
+			firstFinishEntry = false;
 		}
 	}
 }
