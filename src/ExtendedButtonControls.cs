@@ -31,7 +31,7 @@ public class ExtendedButtonControls : MonoBehaviour  {
 	/// <summary>
 	/// Counts down in unscaled seconds and is reset to NcUpdateTime (30) each time it fires.
 	/// </summary>
-	float updateNCTime = 30f;
+	float updateNCTime = NcUpdateTime;
 
 	//Represent the values using for periodic show type
 	bool periodStatus;
@@ -41,8 +41,8 @@ public class ExtendedButtonControls : MonoBehaviour  {
 	/// Periodic cycle: hidden for 65 s, shown for 15 s, and repeat. Example: the buttons appear at
 	/// 65 s, vanish at 80 s and reappear at 145 s.
 	/// </summary>
-	float periodTime = 65f;
-	float periodLifeTime = 15f;
+	float periodTime = PeriodTime;
+	float periodLifeTime = PeriodLifeTime;
 	public enum ExtendedButtonType {Show, PeriodicShow, DontShow};
 	public enum ExtendedButtonsMode {OnlyMoreButton, OnlyVoteButton, AllButtons };
 
